@@ -134,7 +134,7 @@ namespace AspNetCore
                                 input.attr(""data-val-remote-recieved"", true);
                             }
                         });
-                        return true
+                        return !(input.attr(""data-val-remote""))
                     }
     ");
                 WriteLiteral(@"                return true
@@ -150,7 +150,7 @@ namespace AspNetCore
 
         function onGridEdit(e) {
             if (e.model.isNew()) {
-                var newID = e.sender.dataSource.total();
+                var newID = Math.max.apply(null, e.sender.dataSource.data().map(function (d) { return d.OrderID; })) + 1;
                 e.container.find('input#OrderID').val(newID);
             }
             e.container.find('input#OrderID').prop('disabled', true);
